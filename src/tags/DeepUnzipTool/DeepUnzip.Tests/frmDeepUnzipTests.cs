@@ -66,14 +66,16 @@ namespace DeepUnzip.Tests
             string Source = Path.Combine(Root, "src");
             string Dest = Path.Combine(Root, "out", "new");
             string Inner = MakeZip(Path.Combine(Root, "inner.zip"), "deep.txt", "deep text");
-            MakeZip(Path.Combine(Source, "top.zip"), "a.txt", "a text");
-            MakeZip(Path.Combine(Source, "sub", "outer.zip"), "b.txt", "b text", "inner.zip", File.ReadAllBytes(Inner));
+            MakeZip(Path.Combine(Source, "top.zip"), "a.txt", "a text", "docs/a.txt", "docs text");
+            MakeZip(Path.Combine(Source, "sub", "outer.zip"), "b.txt", "b text", "inner.zip", File.ReadAllBytes(Inner),
+                "more/inner.zip", File.ReadAllBytes(Inner));
 
             string[] Messages = RunGo(Source, Dest);
 
-            Assert.Equal(new[] { "outer_b.txt", "outer_inner_deep.txt", "top_a.txt" },
+            Assert.Equal(new[] { "outer_b.txt", "outer_inner_deep.txt", "outer_more_inner_deep.txt", "top_a.txt", "top_docs_a.txt" },
                 Directory.GetFiles(Dest).Select(Path.GetFileName).OrderBy(f => f));
             Assert.Equal("a text", File.ReadAllText(Path.Combine(Dest, "top_a.txt")));
+            Assert.Equal("docs text", File.ReadAllText(Path.Combine(Dest, "top_docs_a.txt")));
             Assert.Equal("b text", File.ReadAllText(Path.Combine(Dest, "outer_b.txt")));
             Assert.Equal("deep text", File.ReadAllText(Path.Combine(Dest, "outer_inner_deep.txt")));
             Assert.Contains("        Inner File:deep.txt found.", Messages);
@@ -94,6 +96,31 @@ namespace DeepUnzip.Tests
             Assert.Equal(new[] { Path.Combine(Dest, "good_fake.zip") }, Directory.GetFiles(Dest));
             Assert.Equal("plain text", File.ReadAllText(Path.Combine(Dest, "good_fake.zip")));
             Assert.Empty(Directory.GetDirectories(Dest));
+        }
+
+        [Fact]
+        public void Go_ShowsMessageWhenDestinationIsEmpty()
+        {
+            using (frmDeepUnzip frm = new frmDeepUnzip())
+            using (Timer CloseMessageBox = new Timer { Interval = 200 })
+            {
+                frm.Show();
+                ((TextBox)frm.Controls.Find("txtSourceFolder", true)[0]).Text = Path.GetTempPath();
+                int MessageBoxesClosed = 0;
+                CloseMessageBox.Tick += (sender, ea) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != frm).ToArray())
+                    {
+                        f.Close();
+                        MessageBoxesClosed++;
+                    }
+                };
+                CloseMessageBox.Start();
+                ((Button)frm.Controls.Find("cmdGo", true)[0]).PerformClick();
+
+                Assert.Equal(1, MessageBoxesClosed);
+                Assert.Empty(((ListBox)frm.Controls.Find("lstMessages", true)[0]).Items);
+            }
         }
 
         [Fact]

@@ -68,8 +68,16 @@ namespace DeepUnzip
                 return;
             }
 
-            if(!Directory.Exists(DestFolder))
-                Directory.CreateDirectory(DestFolder);
+            try
+            {
+                if(!Directory.Exists(DestFolder))
+                    Directory.CreateDirectory(DestFolder);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Destination Directory could not be created. " + ex.Message);
+                return;
+            }
 
             lstMessages.Items.Clear();
             ExamineFolder_Async(SourceLook, DestFolder);
@@ -93,6 +101,10 @@ namespace DeepUnzip
                    {
                        AddMessage("Processing thread aborted.");
 
+                   }
+                   catch (Exception e)
+                   {
+                       AddMessage("Exception processing folder, " + SourceLook + " " + e.Message);
                    }
                    finally
                    {
@@ -147,8 +159,8 @@ namespace DeepUnzip
                 if (ze.IsDirectory)
                     continue;   //skip folders
 
-                string FileName = Path.Combine(DestinationFolder,NamePrefix + "_" + Path.GetFileNameWithoutExtension(ze.FileName)) + Path.GetExtension(ze.FileName);
-                string FileNameWithoutExt = Path.GetFileNameWithoutExtension(ze.FileName);
+                string FileNameWithoutExt = Path.ChangeExtension(ze.FileName, null).Replace('/', '_').Replace('\\', '_');
+                string FileName = Path.Combine(DestinationFolder,NamePrefix + "_" + FileNameWithoutExt) + Path.GetExtension(ze.FileName);
 
                 if (ze.FileName.EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
                 {
